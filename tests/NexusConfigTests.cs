@@ -26,6 +26,16 @@ namespace Lorrovex.Nexus.Config.FSharp.Tests
         }
 
         [Fact]
+        public void EchoNamesEveryFieldWithItsValue()
+        {
+            string echo = make().ToString();
+            Assert.Contains("DeploymentMode = Standalone", echo);
+            Assert.Contains("EngineProfile = Both", echo);
+            Assert.Contains("DataDirectory = \"/d\"", echo);
+            Assert.Contains("OperatorStorageQuotaBytes = 5L", echo);
+        }
+
+        [Fact]
         public void SameValuesAreEqualAndHashAlikeOneLateFieldDiffers()
         {
             NexusConfig a = make();

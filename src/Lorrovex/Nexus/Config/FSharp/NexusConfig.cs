@@ -9,6 +9,7 @@ namespace Lorrovex.Nexus.Config.FSharp;
 /// </summary>
 [Serializable]
 [Microsoft.FSharp.Core.CLIMutable]
+[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IStructuralEquatable, IComparable<NexusConfig>, IComparable, System.Collections.IStructuralComparable
 {
     /// <summary>
@@ -45,6 +46,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
     /// </summary>
     internal long operatorStorageQuotaBytes;
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
     public DeploymentMode DeploymentMode
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -59,6 +61,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
     public DeploymentProfile DeploymentProfile
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -73,6 +76,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
     public EngineProfile EngineProfile
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -87,6 +91,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
     public bool RelationalEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -101,6 +106,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
     public bool DocumentEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -115,6 +121,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
     public AdminComposition AdminComposition
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -129,6 +136,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
     public string DataDirectory
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -143,6 +151,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
     public string RelationalDataPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -157,6 +166,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
     public string DocumentDataPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -171,6 +181,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
     public string GraphDataPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -185,6 +196,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10)]
     public bool GraphEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -199,6 +211,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11)]
     public string TimeDataPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -213,6 +226,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12)]
     public bool TimeEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -227,6 +241,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 13)]
     public string VectorDataPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -241,6 +256,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14)]
     public bool VectorEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -255,6 +271,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 15)]
     public string RelationalSchemaFilePath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -269,6 +286,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 16)]
     public string WireListenUrl
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -283,6 +301,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 17)]
     public string AdminListenUrl
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -297,6 +316,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 18)]
     public bool SqlCompatEnabled
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -311,6 +331,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 19)]
     public string AuditLogPath
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -325,6 +346,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 20)]
     public string OperatorClientId
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -339,6 +361,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 21)]
     public string OperatorOrganizationName
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -353,6 +376,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 22)]
     public string OperatorSlug
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -367,6 +391,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 23)]
     public string OperatorPlan
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -381,6 +406,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 24)]
     public long OperatorStorageQuotaBytes
     {
         [System.Diagnostics.DebuggerNonUserCode]
