@@ -244,5 +244,32 @@ namespace Lorrovex.Nexus.Config.FSharp
                 operatorPlan.Trim(),
                 operatorStorageQuotaBytes));
         }
+
+        /// <summary>
+        /// The public entry: parses the deployment mode, then the profile, then the engines, and
+        /// returns the first error as it is; otherwise BuildNexusConfig makes the config from the
+        /// parsed values and the others as given.
+        /// </summary>
+        public static Result<NexusConfig> parse(string deploymentMode, string deploymentProfile, bool relationalEnabled, bool documentEnabled, bool graphEnabled, bool timeEnabled, bool vectorEnabled, string dataDirectory, string wireListenUrl, string adminListenUrl, bool sqlCompatEnabled, string adminComposition, string relationalSchemaFile, string operatorClientId, string operatorOrganizationName, string operatorSlug, string operatorPlan, long operatorStorageQuotaBytes, string auditLogPath)
+        {
+            FSharpChoice<DeploymentMode, IError> modeChoice = NexusFSharpResult.unwrap<DeploymentMode>(parseDeployment(deploymentMode));
+            if (modeChoice is FSharpChoice<DeploymentMode, IError>.Choice2Of2 modeError)
+            {
+                return Result.Error<NexusConfig>(modeError.Item);
+            }
+            FSharpChoice<DeploymentProfile, IError> profileChoice = NexusFSharpResult.unwrap<DeploymentProfile>(parseDeploymentProfile(deploymentProfile));
+            if (profileChoice is FSharpChoice<DeploymentProfile, IError>.Choice2Of2 profileError)
+            {
+                return Result.Error<NexusConfig>(profileError.Item);
+            }
+            FSharpChoice<EngineProfile, IError> engineChoice = NexusFSharpResult.unwrap<EngineProfile>(parseEngines(relationalEnabled, documentEnabled, graphEnabled, timeEnabled, vectorEnabled));
+            if (engineChoice is FSharpChoice<EngineProfile, IError>.Choice2Of2 engineError)
+            {
+                return Result.Error<NexusConfig>(engineError.Item);
+            }
+            DeploymentMode mode = ((FSharpChoice<DeploymentMode, IError>.Choice1Of2)modeChoice).Item;
+            DeploymentProfile profile = ((FSharpChoice<DeploymentProfile, IError>.Choice1Of2)profileChoice).Item;
+            return BuildNexusConfig(relationalEnabled, documentEnabled, graphEnabled, dataDirectory, wireListenUrl, adminListenUrl, sqlCompatEnabled, adminComposition, relationalSchemaFile, operatorClientId, operatorOrganizationName, operatorSlug, operatorPlan, operatorStorageQuotaBytes, auditLogPath, timeEnabled, vectorEnabled, mode, profile, engineChoice, null);
+        }
     }
 }
