@@ -483,12 +483,10 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         {
             if (obj is not null)
             {
-                int c;
                 // The generic comparer is passed into the union fields so their nested values are
-                // ordered with F# structural rules. The reassignments at each step hand on the
-                // same comparer.
+                // ordered with F# structural rules.
                 var gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                c = this.deploymentMode.CompareTo(obj.deploymentMode, gcmp);
+                int c = this.deploymentMode.CompareTo(obj.deploymentMode, gcmp);
                 if (c < 0)
                 {
                     return c;
@@ -499,9 +497,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                 }
                 else
                 {
-                    gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                    int c1;
-                    c1 = this.deploymentProfile.CompareTo(obj.deploymentProfile, gcmp);
+                    int c1 = this.deploymentProfile.CompareTo(obj.deploymentProfile, gcmp);
                     if (c1 < 0)
                     {
                         return c1;
@@ -512,9 +508,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                     }
                     else
                     {
-                        gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                        int c2;
-                        c2 = this.engineProfile.CompareTo(obj.engineProfile, gcmp);
+                        int c2 = this.engineProfile.CompareTo(obj.engineProfile, gcmp);
                         if (c2 < 0)
                         {
                             return c2;
@@ -525,13 +519,9 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                         }
                         else
                         {
-                            gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                            int c3;
-                            var arg00 = this.relationalEnabled;
-                            var arg10 = obj.relationalEnabled;
                             // Booleans compare as 0 and 1, so a disabled store sorts before an
                             // enabled one.
-                            c3 = (arg00 ? 1 : 0).CompareTo(arg10 ? 1 : 0);
+                            int c3 = (this.relationalEnabled ? 1 : 0).CompareTo(obj.relationalEnabled ? 1 : 0);
                             if (c3 < 0)
                             {
                                 return c3;
@@ -542,10 +532,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                             }
                             else
                             {
-                                gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                var arg001 = this.documentEnabled;
-                                var arg101 = obj.documentEnabled;
-                                int c4 = (arg001 ? 1 : 0).CompareTo(arg101 ? 1 : 0);
+                                int c4 = (this.documentEnabled ? 1 : 0).CompareTo(obj.documentEnabled ? 1 : 0);
                                 if (c4 < 0)
                                 {
                                     return c4;
@@ -556,9 +543,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                                 }
                                 else
                                 {
-                                    gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                    int c5;
-                                    c5 = this.adminComposition.CompareTo(obj.adminComposition, gcmp);
+                                    int c5 = this.adminComposition.CompareTo(obj.adminComposition, gcmp);
                                     if (c5 < 0)
                                     {
                                         return c5;
@@ -569,7 +554,6 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                                     }
                                     else
                                     {
-                                        gcmp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
                                         // Paths compare ordinal, byte by byte on UTF-16 code
                                         // units, so culture and case never make two different
                                         // paths tie. A null path sorts before any non-null path.
@@ -633,13 +617,12 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
     {
         // The cast runs before any null check, so a wrong-typed argument throws even when this is
         // null.
-        NexusConfig objTr = (NexusConfig)obj;
+        NexusConfig that = (NexusConfig)obj;
         if (this is not null)
         {
-            if ((NexusConfig)obj is not null)
+            if (that is not null)
             {
-                int c;
-                c = this.deploymentMode.CompareTo(objTr.deploymentMode, comp);
+                int c = this.deploymentMode.CompareTo(that.deploymentMode, comp);
                 if (c < 0)
                 {
                     return c;
@@ -650,8 +633,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                 }
                 else
                 {
-                    int c1;
-                    c1 = this.deploymentProfile.CompareTo(objTr.deploymentProfile, comp);
+                    int c1 = this.deploymentProfile.CompareTo(that.deploymentProfile, comp);
                     if (c1 < 0)
                     {
                         return c1;
@@ -662,8 +644,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                     }
                     else
                     {
-                        int c2;
-                        c2 = this.engineProfile.CompareTo(objTr.engineProfile, comp);
+                        int c2 = this.engineProfile.CompareTo(that.engineProfile, comp);
                         if (c2 < 0)
                         {
                             return c2;
@@ -674,10 +655,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                         }
                         else
                         {
-                            int c3;
-                            var arg00 = this.relationalEnabled;
-                            var arg10 = objTr.relationalEnabled;
-                            c3 = (arg00 ? 1 : 0).CompareTo(arg10 ? 1 : 0);
+                            int c3 = (this.relationalEnabled ? 1 : 0).CompareTo(that.relationalEnabled ? 1 : 0);
                             if (c3 < 0)
                             {
                                 return c3;
@@ -688,9 +666,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                             }
                             else
                             {
-                                var arg001 = this.documentEnabled;
-                                var arg101 = objTr.documentEnabled;
-                                int c4 = (arg001 ? 1 : 0).CompareTo(arg101 ? 1 : 0);
+                                int c4 = (this.documentEnabled ? 1 : 0).CompareTo(that.documentEnabled ? 1 : 0);
                                 if (c4 < 0)
                                 {
                                     return c4;
@@ -701,8 +677,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                                 }
                                 else
                                 {
-                                    int c5;
-                                    c5 = this.adminComposition.CompareTo(objTr.adminComposition, comp);
+                                    int c5 = this.adminComposition.CompareTo(that.adminComposition, comp);
                                     if (c5 < 0)
                                     {
                                         return c5;
@@ -718,14 +693,14 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
                                         // with the later fields to
                                         // NexusConfigComparer.ComparePathsAndGraphOrdinal, which
                                         // decides the final value.
-                                        int c6 = string.CompareOrdinal(this.dataDirectory, objTr.dataDirectory);
+                                        int c6 = string.CompareOrdinal(this.dataDirectory, that.dataDirectory);
                                         if (c6 < 0)
                                         {
                                             return c6;
                                         }
                                         else
                                         {
-                                            return NexusConfigComparer.ComparePathsAndGraphOrdinal(this, objTr, c6, null);
+                                            return NexusConfigComparer.ComparePathsAndGraphOrdinal(this, that, c6, null);
                                         }
                                     }
                                 }
@@ -741,7 +716,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         }
         else
         {
-            if ((NexusConfig)obj is not null)
+            if (that is not null)
             {
                 return -1;
             }
