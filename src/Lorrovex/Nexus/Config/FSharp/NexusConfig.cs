@@ -788,7 +788,7 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
     {
         // Hashing goes through the structural path with the F# generic equality comparer. This
         // keeps the parameterless hash consistent with Equals(NexusConfig).
-        return ((System.Collections.IStructuralEquatable)this).GetHashCode(Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer);
+        return this.GetHashCode(Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer);
     }
 
     /// <summary>
@@ -801,25 +801,17 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
         {
             if (obj is not null)
             {
-                DeploymentMode gmp = this.deploymentMode;
-                DeploymentMode gmp1 = obj.deploymentMode;
-                if (gmp.Equals(gmp1, comp))
+                if (this.deploymentMode.Equals(obj.deploymentMode, comp))
                 {
-                    DeploymentProfile gmp2 = this.deploymentProfile;
-                    DeploymentProfile gmp3 = obj.deploymentProfile;
-                    if (gmp2.Equals(gmp3, comp))
+                    if (this.deploymentProfile.Equals(obj.deploymentProfile, comp))
                     {
-                        EngineProfile gmp4 = this.engineProfile;
-                        EngineProfile gmp5 = obj.engineProfile;
-                        if (gmp4.Equals(gmp5, comp))
+                        if (this.engineProfile.Equals(obj.engineProfile, comp))
                         {
                             if (this.relationalEnabled == obj.relationalEnabled)
                             {
                                 if (this.documentEnabled == obj.documentEnabled)
                                 {
-                                    AdminComposition gmp6 = this.adminComposition;
-                                    AdminComposition gmp7 = obj.adminComposition;
-                                    if (gmp6.Equals(gmp7, comp))
+                                    if (this.adminComposition.Equals(obj.adminComposition, comp))
                                     {
                                         // Plain string equality is ordinal and case-sensitive.
                                         // Null equals null, and null never equals a non-null path.
@@ -888,11 +880,10 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
     /// </summary>
     public bool Equals(object obj, System.Collections.IEqualityComparer comp)
     {
-        NexusConfig that = this;
-        NexusConfig that1 = obj as NexusConfig;
-        if (that1 is not null)
+        NexusConfig that = obj as NexusConfig;
+        if (that is not null)
         {
-            return that.Equals(that1, comp);
+            return this.Equals(that, comp);
         }
         else
         {
@@ -978,10 +969,10 @@ public sealed class NexusConfig : IEquatable<NexusConfig>, System.Collections.IS
     /// </summary>
     public sealed override bool Equals(object obj)
     {
-        NexusConfig mobj = obj as NexusConfig;
-        if (mobj is not null)
+        NexusConfig that = obj as NexusConfig;
+        if (that is not null)
         {
-            return this.Equals(mobj);
+            return this.Equals(that);
         }
         else
         {
