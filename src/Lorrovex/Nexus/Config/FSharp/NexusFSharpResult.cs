@@ -4,7 +4,7 @@ using Robotico.Result.Errors;
 
 namespace Lorrovex.Nexus.Config.FSharp
 {
-    /// <summary>FChoice interop for Nexus non-C# callers.</summary>
+    /// <summary>FSharpChoice interop for Nexus non-C# callers.</summary>
     public static class NexusFSharpResult
     {
         /// <summary>
